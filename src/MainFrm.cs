@@ -99,7 +99,7 @@ namespace TransSymbolList {
                         if (listU[i].EndsWith("_ES.ins"))
                             continue;
 
-                        String item = listU[i].Replace(sPath + "\\", "");
+                        String item = listU[i].Replace(sPath + Path.DirectorySeparatorChar, "");
                         item = item.Replace(".ins", "");
 
                         comboUser.Items.Add(item);
