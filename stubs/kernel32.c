@@ -159,23 +159,11 @@ int GetPrivateProfileStringW(const wchar16 *section, const wchar16 *key, const w
         memcpy(all, def, n * sizeof(wchar16));
     }
 
-    int count;
-    if (key != NULL) {
-        /* A value too long for the buffer is cut, and still ended by a NUL. */
-        count = n < (size_t)size ? (int)n : size - 1;
-        memcpy(ret, all, count * sizeof(wchar16));
-        ret[count] = 0;
-    } else if (n < (size_t)size) {
-        memcpy(ret, all, n * sizeof(wchar16));
-        ret[n] = 0;
-        count = (int)n;
-    } else {
-        /* A list too long for the buffer is cut and ended by two NULs. */
-        count = size >= 2 ? size - 2 : 0;
-        memcpy(ret, all, count * sizeof(wchar16));
-        ret[count] = 0;
-        if (size >= 2) ret[size - 1] = 0;
-    }
+    /* What does not fit is cut: a value is still ended by a NUL, a list by two. */
+    int count = n < (size_t)size ? (int)n : key != NULL ? size - 1 : size >= 2 ? size - 2 : 0;
+    memcpy(ret, all, count * sizeof(wchar16));
+    ret[count] = 0;
+    if (key == NULL && n >= (size_t)size && size >= 2) ret[size - 1] = 0;
     free(all);
     free(text);
     return count;
