@@ -44,7 +44,7 @@ namespace TransSymbolList {
         void vShowHTSUser(String sPath) {
             String sTab = Path.Combine(sPath, "tab");
 
-            String[] listHTSUser = Directory.GetFiles(sTab, "*.ins");
+            String[] listHTSUser = Directory.Exists(sTab) ? Directory.GetFiles(sTab, "*.ins") : new String[0];
 
             UpdateHTSUser(sTab, listHTSUser);
         }
@@ -155,7 +155,9 @@ namespace TransSymbolList {
                 sCompleteMsg = "自選股同步完成，立即啟動玉山MVP?";
             }
 
-            if (!e.Cancelled) {
+            if (e.Error != null) {
+                MessageBox.Show("自選股同步失敗：" + e.Error.Message, "提示");
+            } else if (!e.Cancelled) {
                 if (MessageBox.Show(sCompleteMsg, "提示", MessageBoxButtons.OKCancel) == DialogResult.OK) {
                     System.Diagnostics.Process.Start(sMVPPath + "\\daqESUNAP.exe");
                 }
@@ -294,10 +296,10 @@ namespace TransSymbolList {
                                             isTransed = true;
                                         }
                                     }
-                                } else if (sCode[2] == 'O' || (sCode[2] >= '1' && sCode[2] <= '9')) {
+                                } else if ((sCode[2] == 'O' || (sCode[2] >= '1' && sCode[2] <= '9')) && sCode.Length >= 8) {
                                     // Layout assumed: 3-character type, 5-digit strike, month part
-                                    // from index 8; shorter codes throw here. The strike 09000
-                                    // trims to 9000.
+                                    // from index 8; shorter codes are listed as not converted. The
+                                    // strike 09000 trims to 9000.
                                     String sType = sCode.Substring(0, 3);
                                     String sCallPut = sCode.Substring(3, 5);
                                     sCallPut = sCallPut.TrimStart('0');
@@ -473,7 +475,7 @@ namespace TransSymbolList {
                                             isTransed = true;
                                         }
                                     }
-                                } else if (sCode[2] == 'O' || (sCode[2] >= '1' && sCode[2] <= '9')) {
+                                } else if ((sCode[2] == 'O' || (sCode[2] >= '1' && sCode[2] <= '9')) && sCode.Length >= 8) {
                                     String sType = sCode.Substring(0, 3);
                                     String sCallPut = sCode.Substring(3, 5);
                                     sCallPut = sCallPut.TrimStart('0');

@@ -49,7 +49,7 @@ namespace TransSymbolList
                 "037:TSE33.TW",
                 "038:TSE34.TW",
                 "039:TSE35.TW",
-                "040:TSE34.TW",
+                "040:TSE36.TW",
                 "041:TSE37.TW",
                 "042:TSE38.TW",
                 "043:TSE39.TW",
@@ -472,9 +472,9 @@ namespace TransSymbolList
             string temp = new string(' ', 1024);
 
             // The API copies at most 1024 characters, so longer values come back truncated. Trim
-            // drops the space padding of the buffer.
+            // drops the space padding of the buffer and TrimEnd the null that ends the value.
             GetPrivateProfileString(IN_Section, IN_Key, "", temp, 1024, _FilePath);
-            return temp.Trim();
+            return temp.Trim().TrimEnd('\0');
         }
 
         //獲取指定標籤下的所有值
@@ -495,7 +495,7 @@ namespace TransSymbolList
                 int nLen = GetPrivateProfileString(Section, Key, "", tmpStr, 1024, _FilePath);
                 // A key that exists but has an empty value also returns DefaultValue, because only
                 // the length is checked.
-                return nLen > 0 ? tmpStr.Trim() : DefaultValue;
+                return nLen > 0 ? tmpStr.Trim().TrimEnd('\0') : DefaultValue;
             }
             catch
             {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -14,8 +15,8 @@ using Xunit;
 public class MainFrmTests : IDisposable
 {
     // A stock, an index, a listed future, an unknown future, an option and a code that cannot be
-    // converted, with what the first five become.
-    static readonly string[] Products = { "2330:台積電", "001:加權指數", "TXFC4:台指期", "ZZFA5:自訂期", "TXO09000C4:台指權", "ABCDE:不明" };
+    // converted (its value without the trailing ";0"), with what the first five become.
+    static readonly string[] Products = { "2330:台積電;0", "001:加權指數;0", "TXFC4:台指期;0", "ZZFA5:自訂期;0", "TXO09000C4:台指權;0", "ABCDE:不明" };
     const string Converted = "2330.TW,TSE.TW,FITX03.TF,FIZZF01.TF,TXO03C9000.TF";
 
     readonly string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
@@ -54,7 +55,7 @@ public class MainFrmTests : IDisposable
         for (int i = 0; i < folderNames.Length; i++) {
             ins.AppendFormat("[F{0}]\r\n", i + 1);
             for (int j = 0; j < Products.Length; j++)
-                ins.AppendFormat("{0}={1};0\r\n", j + 1, Products[j]);
+                ins.AppendFormat("{0}={1}\r\n", j + 1, Products[j]);
         }
         File.WriteAllText(Path.Combine(dir, "tab", user + ".ins"), ins.ToString());
         return String.Format("{0}\\tab\\{1}.ins", dir, user);
@@ -79,6 +80,30 @@ public class MainFrmTests : IDisposable
         ComboBox comboUser = (ComboBox)Get("comboUser");
         Assert.Equal(new[] { "ALICE", "BOB" }, comboUser.Items.Cast<string>().OrderBy(s => s));
         Assert.Equal(comboUser.Items[0], Get("sSelectUser"));
+
+        // A folder without tab/ lists no users.
+        Call("vShowHTSUser", Path.Combine(dir, "User"));
+        Assert.Empty(comboUser.Items);
+    }
+
+    [Fact]
+    public void TransCompletedReportsAFailedSyncWithoutOfferingTheLaunch()
+    {
+        // Closes each message box that opens, noting how many buttons it has.
+        List<int> buttons = new List<int>();
+        Timer timer = new Timer { Interval = 200 };
+        timer.Tick += (s, e) => {
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != frm).ToList()) {
+                buttons.Add(box.Controls.OfType<Button>().Count());
+                box.Close();
+            }
+        };
+        timer.Start();
+        typeof(MainFrm).GetMethod("BgTrans_RunWorkerCompleted", BindingFlags.NonPublic | BindingFlags.Instance)
+            .Invoke(frm, new object[] { null, new RunWorkerCompletedEventArgs(null, new IOException("disk full"), false) });
+        timer.Stop();
+
+        Assert.Equal(new[] { 1 }, buttons);
     }
 
     [Fact]

@@ -7,6 +7,7 @@ public class MapTests
     public void FindIdxMatchesOnlyAnExactKey()
     {
         Assert.Equal("TSE.TW", Map.sFindIdx("001"));
+        Assert.Equal("TSE36.TW", Map.sFindIdx("040"));
         Assert.Equal("", Map.sFindIdx("011"));
         Assert.Equal("", Map.sFindIdx("01"));
     }
