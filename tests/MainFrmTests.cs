@@ -40,9 +40,9 @@ public class MainFrmTests : IDisposable
         return typeof(MainFrm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
     }
 
-    void Call(string name, string arg)
+    void Call(string name, params object[] args)
     {
-        typeof(MainFrm).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { arg });
+        typeof(MainFrm).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, args);
     }
 
     // Writes tab/<user>.ins with one folder a name, each holding every product; returns its path
@@ -99,8 +99,7 @@ public class MainFrmTests : IDisposable
             }
         };
         timer.Start();
-        typeof(MainFrm).GetMethod("BgTrans_RunWorkerCompleted", BindingFlags.NonPublic | BindingFlags.Instance)
-            .Invoke(frm, new object[] { null, new RunWorkerCompletedEventArgs(null, new IOException("disk full"), false) });
+        Call("BgTrans_RunWorkerCompleted", null, new RunWorkerCompletedEventArgs(null, new IOException("disk full"), false));
         timer.Stop();
 
         Assert.Equal(new[] { 1 }, buttons);
