@@ -200,7 +200,6 @@ namespace TransSymbolList
             // The keys in listFut are all three characters, so the first three characters of the
             // code pick the row.
             String sKey = sHTSFut.Substring(0, 3);
-            String sTail = sHTSFut.Substring(3);
             for (int i = 0; i < listFut.Length; ++i)
             {
                 // The ":" in the prefix keeps a key from matching a longer key that merely starts
