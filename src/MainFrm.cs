@@ -301,16 +301,16 @@ namespace TransSymbolList {
                                     // from index 8; shorter codes are listed as not converted. The
                                     // strike 09000 trims to 9000.
                                     String sType = sCode.Substring(0, 3);
-                                    String sCallPut = sCode.Substring(3, 5);
-                                    sCallPut = sCallPut.TrimStart('0');
+                                    String sStrike = sCode.Substring(3, 5);
+                                    sStrike = sStrike.TrimStart('0');
                                     String sOYM = sCode.Substring(8);
                                     String sOptTF = "";
                                     // RHO and RTO use a month-plus-year placeholder; other option
                                     // types use month only.
                                     if (sType.Equals("RHO") || sType.Equals("RTO")) {
-                                        sOptTF = String.Format("{0}[MMY][CP]{1}.TF", sType, sCallPut);
+                                        sOptTF = String.Format("{0}[MMY][CP]{1}.TF", sType, sStrike);
                                     } else {
-                                        sOptTF = String.Format("{0}[MM][CP]{1}.TF", sType, sCallPut);
+                                        sOptTF = String.Format("{0}[MM][CP]{1}.TF", sType, sStrike);
                                     }
 
                                     sOptTF = Map.sMVP_YM(sOptTF, sOYM);
@@ -477,14 +477,14 @@ namespace TransSymbolList {
                                     }
                                 } else if ((sCode[2] == 'O' || (sCode[2] >= '1' && sCode[2] <= '9')) && sCode.Length >= 8) {
                                     String sType = sCode.Substring(0, 3);
-                                    String sCallPut = sCode.Substring(3, 5);
-                                    sCallPut = sCallPut.TrimStart('0');
+                                    String sStrike = sCode.Substring(3, 5);
+                                    sStrike = sStrike.TrimStart('0');
                                     String sOYM = sCode.Substring(8);
                                     String sOptTF = "";
                                     if (sType.Equals("RHO") || sType.Equals("RTO")) {
-                                        sOptTF = String.Format("{0}[MMY][CP]{1}.TF", sType, sCallPut);
+                                        sOptTF = String.Format("{0}[MMY][CP]{1}.TF", sType, sStrike);
                                     } else {
-                                        sOptTF = String.Format("{0}[MM][CP]{1}.TF", sType, sCallPut);
+                                        sOptTF = String.Format("{0}[MM][CP]{1}.TF", sType, sStrike);
                                     }
 
                                     sOptTF = Map.sMVP_YM(sOptTF, sOYM);
