@@ -435,8 +435,7 @@ namespace TransSymbolList {
                             rgData.sUUID = String.Format("XQSYSLIST{0}", iCustCount);
                             rgData.sGName = "";
                         } else {
-                            Guid uOut = Guid.NewGuid();
-                            rgData.sUUID = uOut.ToString().ToUpper();
+                            rgData.sUUID = Guid.NewGuid().ToString().ToUpper();
                             rgData.sGName = listFInfo[0];
                         }
                     }
